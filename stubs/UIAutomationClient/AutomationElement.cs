@@ -1,6 +1,5 @@
 // Stand-in for Windows UI Automation (UIAutomationClient), which Mono lacks. It holds only what the
 // Spy calls, and its elements are the Windows Forms windows and controls of the running process.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;

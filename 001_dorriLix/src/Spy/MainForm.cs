@@ -27,7 +27,7 @@ namespace Spy
         /// <summary>
         /// Shows the tree anew from the desktop.
         /// </summary>
-        internal void LoadTree()
+        private void LoadTree()
         {
             treeView.Nodes.Clear();
             treeView.Nodes.Add(CreateNode(new dorriLix.Spy.TreeNode(AutomationElement.RootElement, true)));
