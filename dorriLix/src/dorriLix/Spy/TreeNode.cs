@@ -96,8 +96,7 @@ namespace dorriLix.Spy
 
                 foreach (AutomationElement el in childElements)
                 {
-                    TreeNode tn = new TreeNode(el);
-                    ret.Add(tn);
+                    ret.Add(new TreeNode(el));
                 }
                 return ret;
             }
